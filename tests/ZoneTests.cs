@@ -158,7 +158,7 @@ public class ZoneTests : SceneTest
         Walk(zone, true);
         Assert.True(room.axeAnimation.activeSelf && room.axeNoise.isPlaying);
         int toggles = 0;
-        for (bool was = room.halLight.enabled; toggles < 14; Engine.Frame(Dt))
+        for (bool was = room.halLight.enabled; toggles < 14 && Time.time < 10; Engine.Frame(Dt))
         {
             if (room.halLight.enabled != was)
             {
@@ -166,5 +166,6 @@ public class ZoneTests : SceneTest
                 Assert.Equal(++toggles >= 13, room.bloodSpit.activeSelf);
             }
         }
+        Assert.Equal(14, toggles);
     }
 }
