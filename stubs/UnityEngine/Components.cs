@@ -95,7 +95,7 @@ namespace UnityEngine
             float bottomBefore = min.y;
             transform.position = start + motion;
             isGrounded = false;
-            foreach (var solid in Physics.Colliders().Where(c => !c.isTrigger && c != this).ToList())
+            foreach (var solid in Physics.Colliders().Where(c => !c.isTrigger && c != this))
             {
                 float top = solid.max.y;
                 if (Overlaps(solid, false) && min.y <= top + Skin && bottomBefore >= top - Skin)

@@ -39,7 +39,7 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = deltaTime;
             Time.now += deltaTime;
-            var behaviours = GameObject.all.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+            var behaviours = GameObject.all.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
             foreach (var behaviour in behaviours.Where(b => !b.started && b.isActiveAndEnabled))
             {
                 behaviour.started = true;
