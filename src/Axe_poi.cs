@@ -56,9 +56,9 @@ public class Axe_poi : MonoBehaviour
                 axeAnimation.SetActive(true);
                 Cursor.lockState = CursorLockMode.None;
 
-                // GetMouseButton is true on every frame the button is held, so this block repeats
-                // each frame while held.
-                if (Input.GetMouseButton(0))
+                // GetMouseButtonDown is true only in the frame the button goes down, so the sound
+                // starts once a click.
+                if (Input.GetMouseButtonDown(0))
                 {
                     stickAnimation.SetActive(true);
                     

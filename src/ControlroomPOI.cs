@@ -39,8 +39,8 @@ public class ControlroomPOI : MonoBehaviour
                 light.enabled = true;
                 UnityEngine.Cursor.lockState = CursorLockMode.None;
 
-                // Held clicks start a new countdown and sound every frame.
-                if (Input.GetMouseButton(0))
+                // Only the frame the button goes down starts the countdown and sound.
+                if (Input.GetMouseButtonDown(0))
                 {
                     countdownSound.Play();
 

@@ -46,10 +46,10 @@ public class MainMenuPOI : MonoBehaviour
                 }
             }
 
-            else
+            else if (!endscreen.enabled)
             {
-                // Leaving the POI after a click relocks the cursor and re-enables look, even while
-                // the end screen is open.
+                // Leaving the POI relocks the cursor and re-enables look, but not while the end
+                // screen is open, so its button can still be clicked.
                 UnityEngine.Cursor.lockState = CursorLockMode.Locked;
                 camera.GetComponent<MouseLook>().enabled = true;
                 poiLight.enabled = false;

@@ -58,8 +58,9 @@ public class VideoPOI : MonoBehaviour
 
                     camera.GetComponent<MouseLook>().enabled = false;
 
-                    // A held button starts a new 240 second timer every frame; each one later
-                    // hides the video and restores control even if it was reopened.
+                    // Only the latest 240 second timer runs, so an earlier one cannot hide a
+                    // reopened video.
+                    StopCoroutine("WaitforVideoEnd");
                     StartCoroutine("WaitforVideoEnd", 240.0f);
                     
                 }
@@ -71,9 +72,10 @@ public class VideoPOI : MonoBehaviour
             }
         }
 
-        // Escape closes the video early, but pending timers still run and act later.
+        // Escape closes the video early and stops its timer.
         if (videoPlayer.activeInHierarchy && Input.GetKeyDown("escape"))
         {
+            StopCoroutine("WaitforVideoEnd");
             videoPlayer.SetActive(false);
             player.GetComponent<PlayerMovement>().enabled = true;
 

@@ -23,8 +23,8 @@ public class backdoor_narration : MonoBehaviour
         
     }
     /// <summary>
-    /// Fires for any collider entering, not only the player, and each entry starts another
-    /// coroutine.
+    /// Fires for any collider entering, not only the player, and each entry before the narration
+    /// is done starts another coroutine.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
@@ -35,13 +35,13 @@ public class backdoor_narration : MonoBehaviour
         {
             print("Test");
             musicObject.Play();
+            StartCoroutine(Flashing());
         }
         else
         {
             musicObject.Stop();
         }
         
-        StartCoroutine(Flashing());
 
     }
     IEnumerator Flashing()

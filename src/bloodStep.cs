@@ -33,7 +33,7 @@ public class bloodStep : MonoBehaviour
             if (cc.velocity.magnitude > 0 && bloodIsActive == true && bloodSound.isPlaying == false)
             {
                 // Disabling the normal step source stops it from playing over the blood sound;
-                // nothing here turns it back on.
+                // leaving the blood area turns it back on.
                 stepSound.enabled = false;
                 stepSound.Stop();                
                 StartCoroutine("BloodSound", 2.0f);
@@ -66,6 +66,7 @@ public class bloodStep : MonoBehaviour
         {
             print("no blood collision detected");
             bloodIsActive = false;
+            stepSound.enabled = true;
         }
     }
    

@@ -18,8 +18,7 @@ public class doorPOI : MonoBehaviour
     {
 
         RaycastHit hit;
-        // The door light is turned off only when the ray hits nothing; looking at another object
-        // leaves it on.
+        // The door light is turned off when the ray hits another object or nothing.
         if (Physics.Raycast(camera.ViewportPointToRay(new Vector3(.5f, .5f, 0)), out hit))
         {
             print("I'm looking at " + hit.transform.name);
@@ -29,6 +28,11 @@ public class doorPOI : MonoBehaviour
                 print("went into condition");
                 doorLight.enabled = true;
                 UnityEngine.Cursor.lockState = CursorLockMode.None;
+            }
+            else
+            {
+                UnityEngine.Cursor.lockState = CursorLockMode.Locked;
+                doorLight.enabled = false;
             }
         }
         else

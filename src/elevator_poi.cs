@@ -46,8 +46,11 @@ public class elevator_poi : MonoBehaviour
             {
                 elevatorsound.enabled = true;
                 print("went into condition");
-                // Play restarts the sound on every frame the POI is under the crosshair.
-                elevatorsound.Play();
+                // Play starts the sound only when it is not already playing, so it plays through.
+                if (!elevatorsound.isPlaying)
+                {
+                    elevatorsound.Play();
+                }
                 getElevatorParts(true);
                 light.enabled = true; 
                 outerSphere.SetActive(false);

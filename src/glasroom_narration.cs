@@ -30,7 +30,8 @@ public class glasroom_narration : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires for any collider, and each entry starts another flashing run.
+    /// Fires for any collider, and each entry before the narration is done starts another flashing
+    /// run.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
@@ -40,12 +41,12 @@ public class glasroom_narration : MonoBehaviour
         {
             print("Test");
             musicObject.Play();
+            StartCoroutine(Flashing());
         }
         else
         {
             musicObject.Stop();
         }
-        StartCoroutine(Flashing());
 
     }
 

@@ -48,8 +48,8 @@ public class kapselPOI : MonoBehaviour
                 light.enabled = true;
                 UnityEngine.Cursor.lockState = CursorLockMode.None;
 
-                // Held clicks start a new Flashing coroutine on every frame.
-                if (Input.GetMouseButton(0))
+                // Only the frame the button goes down starts Flashing, not every held frame.
+                if (Input.GetMouseButtonDown(0))
                 {
                   // Activated again here because Flashing turns it off when it ends.
                   audioSource.SetActive(true);

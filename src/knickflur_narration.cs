@@ -32,13 +32,13 @@ public class knickflur_narration : MonoBehaviour
         {
             print("Test");
             musicObject.Play();
+            StartCoroutine(Flashing());
         }
         else
         {
             musicObject.Stop();
         }
         print("musicObject playing? "+musicObject.isPlaying);
-        StartCoroutine(Flashing());
 
     }
     IEnumerator Flashing()

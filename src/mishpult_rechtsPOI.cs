@@ -47,9 +47,9 @@ public class mishpult_rechtsPOI : MonoBehaviour
                 print("went into condition");
                 poiLight.enabled = true;
                 Cursor.lockState = CursorLockMode.None;
-                // GetMouseButton is true on every held frame, so one long click can start Flashing
-                // several times over.
-                if (Input.GetMouseButton(0)) //Left Mouse button
+                // GetMouseButtonDown is true only in the frame the button goes down, so one long
+                // click starts Flashing once.
+                if (Input.GetMouseButtonDown(0)) //Left Mouse button
                 {
                     otherClip.Stop();
                     video.SetActive(false);

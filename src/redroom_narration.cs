@@ -42,14 +42,15 @@ public class redroom_narration : MonoBehaviour
         {
             print ("Test");
             musicObject.Play();
+            // Each entry before the narration is done starts a new Flashing, so overlapping
+            // entries toggle the light concurrently.
+            StartCoroutine(Flashing());
         }
         else
         {
             musicObject.Stop();
         }
 
-        // Each entry starts a new Flashing, so overlapping entries toggle the light concurrently.
-        StartCoroutine(Flashing());
 
         
 

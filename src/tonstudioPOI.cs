@@ -50,9 +50,8 @@ public class tonstudioPOI : MonoBehaviour
                 // on looking away.
                 Cursor.lockState = CursorLockMode.None;
 
-                // Held button triggers every frame, so Flashing can be started repeatedly and the
-                // narration restarted.
-                if (Input.GetMouseButton(0)) //Left Mouse button
+                // Only the frame the button goes down starts Flashing and the narration.
+                if (Input.GetMouseButtonDown(0)) //Left Mouse button
                 {
                     otherClip.Stop();
                     video.SetActive(false);

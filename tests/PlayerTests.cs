@@ -77,7 +77,7 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void Blood_zone_silences_the_steps_plays_blood_steps_for_two_seconds_and_stops_them_on_leaving()
+    public void Blood_zone_silences_the_steps_plays_blood_steps_for_two_seconds_and_on_leaving_stops_them_and_gives_the_steps_back()
     {
         var stepSound = player.GetComponent<AudioSource>();
         var zone = Make("Blood", 0, 1, 3);
@@ -106,6 +106,8 @@ public class PlayerTests : SceneTest
         player.transform.position = new Vector3(0, 1, 10);
         Play(2 * Dt);
         Assert.False(blood.bloodSound.isPlaying);
+        Play(0.5f);
+        Assert.True(stepSound.enabled && stepSound.isPlaying);
     }
 
     [Theory]

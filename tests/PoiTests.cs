@@ -98,7 +98,7 @@ public class PoiTests : SceneTest
     }
 
     [Fact]
-    public void Door_light_shines_on_the_crosshair_and_goes_out_when_the_ray_hits_nothing()
+    public void Door_light_shines_on_the_crosshair_and_goes_out_when_the_ray_hits_another_object_or_nothing()
     {
         var door = Fill(view.AddComponent<doorPOI>());
         Ahead(door.door);
@@ -106,24 +106,28 @@ public class PoiTests : SceneTest
         Face(0);
         Assert.True(door.doorLight.enabled);
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
+        Face(90);
+        Assert.False(door.doorLight.enabled);
+        Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
+        Face(0);
         Face(180);
         Assert.False(door.doorLight.enabled);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
     }
 
     [Fact]
-    public void Capsule_click_plays_the_narration_and_flickers_the_hall_light_blinkingTime_times()
+    public void Capsule_click_held_plays_the_narration_and_flickers_the_hall_light_blinkingTime_times()
     {
         var capsule = view.AddComponent<kapselPOI>();
-        capsule.minWaitTime = 0.1f;
-        capsule.maxWaitTime = 0.2f;
+        // Equal waits keep the toggles of a second flashing run out of the first one's frames, so they show.
+        capsule.minWaitTime = capsule.maxWaitTime = 0.1f;
         capsule.blinkingTime = 3;
         Fill(capsule).audioSource.SetActive(false);
         Ahead(capsule.poi);
 
         Face(0);
         Assert.True(capsule.light.enabled);
-        MouseClick();
+        MouseClick(3);
         Assert.True(capsule.audioSource.activeSelf && capsule.narration.isPlaying);
         Assert.Equal(3, Toggles(capsule.halLight, 2).Count);
         Assert.False(capsule.halLight.enabled || capsule.audioSource.activeSelf);
@@ -132,11 +136,11 @@ public class PoiTests : SceneTest
     [Theory]
     [InlineData(typeof(mishpult_rechtsPOI))]
     [InlineData(typeof(tonstudioPOI))]
-    public void Studio_click_stops_the_other_clip_hides_the_video_and_narrates_with_a_flickering_hall_light(Type script)
+    public void Studio_click_held_stops_the_other_clip_hides_the_video_and_narrates_with_a_flickering_hall_light_once(Type script)
     {
         var studio = Fill(view, script);
-        studio.minWaitTime = 0.1f;
-        studio.maxWaitTime = 0.2f;
+        // Equal waits keep the toggles of a second flashing run out of the first one's frames, so they show.
+        studio.minWaitTime = studio.maxWaitTime = 0.1f;
         studio.blinkingTime = 3;
         Ahead(studio.narrationPOITrigger);
         AudioSource otherClip = studio.otherClip;
@@ -144,7 +148,7 @@ public class PoiTests : SceneTest
 
         Face(0);
         Assert.True(studio.poiLight.enabled);
-        MouseClick();
+        MouseClick(3);
         Assert.False(otherClip.isPlaying || studio.video.activeSelf);
         Assert.True(studio.narrationVersion.isPlaying);
         Assert.Equal(3, Toggles(studio.halLight, 2).Count);
@@ -174,13 +178,20 @@ public class PoiTests : SceneTest
     }
 
     [Fact]
-    public void Video_click_shows_the_video_and_freezes_the_player_until_escape()
+    public void Video_click_shows_the_video_and_freezes_the_player_until_escape_and_a_reopened_video_gets_its_own_timer()
     {
         var video = ClickVideo();
         Play(1);
         Assert.True(video.videoPlayer.activeSelf);
         Input.PressKey("escape");
         Engine.Frame(Dt);
+        AssertVideoClosed(video);
+
+        Play(9);
+        MouseClick(3);
+        Engine.Play(239.5f, 0.5f);
+        Assert.True(video.videoPlayer.activeSelf);
+        Engine.Play(1, 0.5f);
         AssertVideoClosed(video);
     }
 
@@ -195,13 +206,15 @@ public class PoiTests : SceneTest
     }
 
     [Fact]
-    public void End_screen_click_freezes_the_player_and_its_button_gives_the_scene_back()
+    public void End_screen_click_frees_the_cursor_and_freezes_the_player_while_the_ray_hits_the_backdrop_and_its_button_gives_the_scene_back()
     {
         var menu = view.AddComponent<MainMenuPOI>();
         menu.camera = view.GetComponent<Camera>();
         menu.player = player;
         Fill(menu);
         Ahead(menu.poi);
+        menu.poi.transform.parent = menu.sceneItems.transform;
+        Make("Backdrop", 0, 1.6f, 8).AddComponent<Collider>();
         var movement = player.GetComponent<PlayerMovement>();
         var look = view.GetComponent<MouseLook>();
 
@@ -210,6 +223,10 @@ public class PoiTests : SceneTest
         MouseClick();
         Assert.True(Cursor.visible && menu.endscreen.enabled);
         Assert.False(menu.sceneItems.activeSelf || movement.enabled || look.enabled);
+        Engine.Frame(Dt);
+        Assert.True(Cursor.visible && menu.endscreen.enabled);
+        Assert.False(look.enabled);
+        Assert.Equal(CursorLockMode.None, Cursor.lockState);
         Click(menu.activateScene);
         Assert.True(menu.sceneItems.activeSelf && movement.enabled && look.enabled);
         Assert.False(menu.endscreen.enabled);

@@ -50,11 +50,11 @@ public abstract class SceneTest
         button.onClick.Invoke();
     }
 
-    // Holds the left mouse button for one frame.
-    protected static void MouseClick()
+    // Holds the left mouse button for the given frames.
+    protected static void MouseClick(int frames = 1)
     {
         Input.SetMouseButton(0, true);
-        Engine.Frame(Dt);
+        Play(frames * Dt);
         Input.SetMouseButton(0, false);
     }
 

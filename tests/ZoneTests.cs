@@ -125,7 +125,7 @@ public class ZoneTests : SceneTest
     [InlineData(typeof(knickflur_narration))]
     [InlineData(typeof(redroom_narration))]
     [InlineData(typeof(glasroom_narration))]
-    public void Narration_zone_plays_once_and_flickers_the_hall_light_blinkingTime_times(Type script)
+    public void Narration_zone_plays_once_and_flickers_the_hall_light_blinkingTime_times_not_again_on_reentry(Type script)
     {
         var zone = Make("Room", 0, 1, 5);
         Trigger(zone);
@@ -143,6 +143,7 @@ public class ZoneTests : SceneTest
         Walk(zone, false);
         Walk(zone, true);
         Assert.False(music.isPlaying);
+        Assert.Empty(Toggles(light, 1));
     }
 
     [Fact]

@@ -12,6 +12,8 @@ namespace UnityEngine
         class Routine
         {
             public IEnumerator body;
+            public MonoBehaviour owner;
+            public string name;
             public int yieldedInFrame;
             public double resumeAt;
         }
@@ -51,14 +53,14 @@ namespace UnityEngine
             }
             foreach (var routine in routines.ToList())
             {
-                if (Time.frameCount > routine.yieldedInFrame && Time.now >= routine.resumeAt)
+                if (Time.frameCount > routine.yieldedInFrame && Time.now >= routine.resumeAt && routines.Remove(routine))
                 {
-                    routines.Remove(routine);
-                    Run(routine.body);
+                    Resume(routine);
                 }
             }
             SendTriggerMessages();
             Input.keysDown.Clear();
+            Input.buttonsDown.Clear();
         }
 
         public static void Play(float seconds, float frameLength)
@@ -70,14 +72,21 @@ namespace UnityEngine
         }
 
         // Runs a coroutine up to its next yield: null resumes it next frame, WaitForSeconds once that time has passed.
-        internal static void Run(IEnumerator body)
+        internal static void Run(IEnumerator body, MonoBehaviour owner = null, string name = null) => Resume(new Routine { body = body, owner = owner, name = name });
+
+        static void Resume(Routine routine)
         {
-            if (body.MoveNext())
+            if (routine.body.MoveNext())
             {
-                var wait = body.Current as WaitForSeconds;
-                routines.Add(new Routine { body = body, yieldedInFrame = Time.frameCount, resumeAt = Time.now + (wait?.seconds ?? 0) });
+                var wait = routine.body.Current as WaitForSeconds;
+                routine.yieldedInFrame = Time.frameCount;
+                routine.resumeAt = Time.now + (wait?.seconds ?? 0);
+                routines.Add(routine);
             }
         }
+
+        // Ends the coroutines that the behaviour started by this method name.
+        internal static void Stop(MonoBehaviour owner, string name) => routines.RemoveAll(routine => routine.owner == owner && routine.name == name);
 
         // A CharacterController starting or stopping to overlap a trigger tells the trigger's scripts.
         static void SendTriggerMessages()

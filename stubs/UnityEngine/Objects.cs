@@ -143,8 +143,10 @@ namespace UnityEngine
         public void StartCoroutine(string methodName, object value = null)
         {
             var method = GetType().GetMethod(methodName, Members);
-            StartCoroutine((IEnumerator)Call(method, method.GetParameters().Length == 0 ? null : new[] { value }));
+            Engine.Run((IEnumerator)Call(method, method.GetParameters().Length == 0 ? null : new[] { value }), this, methodName);
         }
+
+        public void StopCoroutine(string methodName) => Engine.Stop(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
 

@@ -141,10 +141,14 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly HashSet<int> buttonsHeld = new HashSet<int>();
+        internal static readonly HashSet<int> buttonsDown = new HashSet<int>();
         internal static readonly HashSet<string> keysDown = new HashSet<string>();
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var value) ? value : 0;
         public static bool GetMouseButton(int button) => buttonsHeld.Contains(button);
+
+        // True only in the frame after the button went down.
+        public static bool GetMouseButtonDown(int button) => buttonsDown.Contains(button);
 
         // True only in the frame after PressKey.
         public static bool GetKeyDown(string name) => keysDown.Contains(name);
@@ -153,13 +157,13 @@ namespace UnityEngine
 
         public static void SetMouseButton(int button, bool held)
         {
-            if (held)
-            {
-                buttonsHeld.Add(button);
-            }
-            else
+            if (!held)
             {
                 buttonsHeld.Remove(button);
+            }
+            else if (buttonsHeld.Add(button))
+            {
+                buttonsDown.Add(button);
             }
         }
 
@@ -169,6 +173,7 @@ namespace UnityEngine
         {
             axes.Clear();
             buttonsHeld.Clear();
+            buttonsDown.Clear();
             keysDown.Clear();
         }
     }
