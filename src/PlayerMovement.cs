@@ -35,9 +35,7 @@ public class PlayerMovement : MonoBehaviour
         float x = Input.GetAxis("Horizontal");
         float z = Input.GetAxis("Vertical");
 
-        float z1 = Input.GetAxis("Vertical");
-
-        Vector3 move = transform.right * x + transform.forward * z1;
+        Vector3 move = transform.right * x + transform.forward * z;
 
         
 
