@@ -40,11 +40,11 @@ public class FootStep : MonoBehaviour
     }
        
 
-    IEnumerator StopSound(float someParameter)
+    IEnumerator StopSound(float duration)
     {
         this.GetComponent<AudioSource>().Play();
         print("test");
-        yield return new WaitForSeconds(someParameter);
+        yield return new WaitForSeconds(duration);
         // Uses this object's AudioSource, not the stepSound field.
         this.GetComponent<AudioSource>().Stop();
         yield return null;

@@ -72,14 +72,14 @@ public class bloodStep : MonoBehaviour
    
     
     /// <summary>
-    /// Plays the blood step for someParameter seconds, e.g. 2 s from Update.
+    /// Plays the blood step for duration seconds, e.g. 2 s from Update.
     /// </summary>
-    IEnumerator BloodSound(float someParameter)
+    IEnumerator BloodSound(float duration)
     {
         
         bloodSound.Play();
         print("blood test");
-        yield return new WaitForSeconds(someParameter);
+        yield return new WaitForSeconds(duration);
         bloodSound.Stop();
 
         yield return null;
